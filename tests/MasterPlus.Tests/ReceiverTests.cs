@@ -36,7 +36,7 @@ namespace MasterPlus.Tests
         public void DeactivationRestoresV4Master()
         {
             SPSite site = new SPSite("/sites/x");
-            new SPWeb(site, "/sites/x/team");
+            new SPWeb(site, "/sites/x/team") { AlternateCssUrl = "s", SiteLogoUrl = "l" };
             new BrandingEventReceiver().FeatureDeactivating(Feature(site));
 
             Assert.Equal(
