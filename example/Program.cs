@@ -1,5 +1,3 @@
-// Plays SharePoint's part: makes the site and subsites, activates Branding,
-// provisions the last subsite, then deactivates Branding.
 using MasterPlus.ChildSiteInit;
 using MasterPlus.Features.Branding;
 using Microsoft.SharePoint;

@@ -15,7 +15,7 @@ namespace Microsoft.SharePoint
         public List<SPWeb> AllWebs { get; } = new List<SPWeb>();
     }
 
-    public class SPWeb
+    public class SPWeb : IDisposable
     {
         public SPWeb(SPSite site, string url)
         {
@@ -36,6 +36,11 @@ namespace Microsoft.SharePoint
         public void Update()
         {
             Console.WriteLine(string.Join("|", ServerRelativeUrl, MasterUrl, CustomMasterUrl, AlternateCssUrl, SiteLogoUrl, CustomJavaScriptFileUrl, UIVersion));
+        }
+
+        public void Dispose()
+        {
+            Console.WriteLine(ServerRelativeUrl + "|disposed");
         }
     }
 

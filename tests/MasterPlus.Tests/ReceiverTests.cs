@@ -28,7 +28,7 @@ namespace MasterPlus.Tests
             new BrandingEventReceiver().FeatureActivated(Feature(site));
             new BrandingEventReceiver().FeatureActivated(Feature(new SPSite("/sites/x")));
 
-            string branded = "{0}|{1}_catalogs/masterpage/galdaDex.master|{1}_catalogs/masterpage/galdaDex.master|{1}SiteAssets/css/galdaDex.css|{1}SiteAssets/Images/galdadexBannerLogo.png||4\n";
+            string branded = "{0}|{1}_catalogs/masterpage/galdaDex.master|{1}_catalogs/masterpage/galdaDex.master|{1}SiteAssets/css/galdaDex.css|{1}SiteAssets/Images/galdadexBannerLogo.png||4\n{0}|disposed\n";
             Assert.Equal(string.Format(branded, "/", "/") + string.Format(branded, "/team", "/") + string.Format(branded, "/sites/x", "/sites/x/"), saved.ToString());
         }
 
@@ -39,10 +39,8 @@ namespace MasterPlus.Tests
             new SPWeb(site, "/sites/x/team") { AlternateCssUrl = "s", SiteLogoUrl = "l" };
             new BrandingEventReceiver().FeatureDeactivating(Feature(site));
 
-            Assert.Equal(
-                "/sites/x|/sites/x/_catalogs/masterpage/v4.master|/sites/x/_catalogs/masterpage/v4.master||||0\n" +
-                "/sites/x/team|/sites/x/_catalogs/masterpage/v4.master|/sites/x/_catalogs/masterpage/v4.master||||0\n",
-                saved.ToString());
+            string restored = "{0}|/sites/x/_catalogs/masterpage/v4.master|/sites/x/_catalogs/masterpage/v4.master||||0\n{0}|disposed\n";
+            Assert.Equal(string.Format(restored, "/sites/x") + string.Format(restored, "/sites/x/team"), saved.ToString());
         }
 
         [Fact]

@@ -29,6 +29,7 @@ namespace MasterPlus.Features.Branding
                     web.SiteLogoUrl = urlPath + "SiteAssets/Images/galdadexBannerLogo.png";
                     web.UIVersion = 4; //Needs to be added for 2010 Style / OOTB Look
                     web.Update();
+                    web.Dispose();
                 }
             }
 
@@ -53,6 +54,7 @@ namespace MasterPlus.Features.Branding
                     web.AlternateCssUrl = ""; 
                     web.SiteLogoUrl = "";
                     web.Update();
+                    web.Dispose();
                 }
             }
         }
